@@ -100,17 +100,23 @@ public class Host
 
     IEnumerable<GameObject> Triggers() => objects.Where(o => o != player && o.GetComponent<Collider>() != null);
 
-    /// <summary>Each frame: Update on every object, then OnGUI, then the load asked for, if any.</summary>
+    /// <summary>
+    /// Each frame: Update on every object, then OnGUI twice, as Unity calls it for its layout and its
+    /// repaint event, then the load asked for, if any.
+    /// </summary>
     void Frames(int count)
     {
         for (int i = 0; i < count && !quit; i++)
         {
             Time.deltaTime = 1f / 60;
-            GUI.drawn.Clear();
             foreach (var o in objects.ToArray())
                 o.SendMessage("Update");
-            foreach (var o in objects.ToArray())
-                o.SendMessage("OnGUI");
+            for (int pass = 0; pass < 2; pass++)
+            {
+                GUI.drawn.Clear();
+                foreach (var o in objects.ToArray())
+                    o.SendMessage("OnGUI");
+            }
             if (SceneManager.requested is int index)
                 Load(index);
             else if (SceneManager.requested is string scene)

@@ -41,6 +41,8 @@ public class GUI_countdown : MonoBehaviour {
         {
             ten_seconds = minutes;
         }
+        // Seeds the one-second counter the same way. Example: 90 gives 10 and 95 gives 5.
+        seconds = (ten_seconds + 9) % 10 + 1;
     }
 	
 	// Update is called once per frame
@@ -150,9 +152,11 @@ public class GUI_countdown : MonoBehaviour {
             GUI.Box(new Rect(Screen.width / 2 - Screen.width * .08f, 10, 100, Screen.height / 10), tex0, GUIStyle.none);
         }
         // When time runs out, one life is lost and the same scene reloads, which restarts this
-        // timer from its inspector value.
+        // timer from its inspector value. Zero keeps the further OnGUI calls of this frame from
+        // taking more lives.
         if (minutes < 0)
         {
+            minutes = 0;
             lives.lives_left -= 1;
             SceneManager.LoadScene(Application.loadedLevel);
         }

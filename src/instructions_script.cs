@@ -57,6 +57,24 @@ public class instructions_script : MonoBehaviour {
         instructions.enabled = true;
         MainMenu.enabled = false;
         Page = 1;
+
+        // Opens on page 1 again, whichever page the help was closed on.
+        img1.enabled = true;
+        text1.enabled = true;
+
+        img2.enabled = false;
+        text2.enabled = false;
+
+        img3.enabled = false;
+        text3.enabled = false;
+
+        img4.enabled = false;
+        text4.enabled = false;
+
+        Next.enabled = true;
+        nextText.enabled = true;
+        Back.enabled = false;
+        backText.enabled = false;
     }
 
     public void OnClosePress()

@@ -39,8 +39,8 @@ public class lives : MonoBehaviour {
         {
             GUI.Box(new Rect(20, Screen.height - 50, 100, 100), lives_number1, GUIStyle.none);
         }
-        // An exact match only: a value below zero draws no icon and does not raise game over here.
-        if (lives_left == 0)
+        // Zero or below raises game over and draws no icon, as a life can go twice in one frame.
+        if (lives_left <= 0)
         {
             print("Game Over");
             game_over.gameOver = true;

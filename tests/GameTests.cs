@@ -48,6 +48,9 @@ public class GameTests
         Assert.Contains("[page 2 image, page 2 text, Next", Run("frames 30", "click Back"));
         Assert.Contains("[page 1 image, page 1 text, Next, Next text, Close, Close text]", Run("frames 30", "click Back"));
         Assert.Contains("shown: main menu [Start, Instructions, Quit] |", Run("click Close"));
+        Run("click Instructions", "click Next", "frames 30", "click Next", "frames 30", "click Next", "click Close");
+        Assert.Contains("shown: instructions [page 1 image, page 1 text, Next, Next text, Close, Close text]",
+            Run("click Instructions"));
     }
 
     [Fact]
@@ -82,6 +85,9 @@ public class GameTests
         // The timer is frozen and the player stays put.
         Assert.Equal(over, Run("press right 30", "frames 60"));
         Assert.StartsWith("start_menu | lives 3 |", Run("click game over"));
+        // The last life, taken by a red tile in the frame the timer runs out, still ends the game.
+        Run("click Start", "click Stage 2", "enter red tile", "frames 24", "enter red tile", "frames 24", "frames 5399", "enter red tile");
+        Assert.Contains("shown: game over screen [game over]", Run("frames 2"));
     }
 
     [Fact]
